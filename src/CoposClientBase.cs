@@ -1,0 +1,249 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Web;
+using CalbeVan.Properties;
+
+namespace CalbeVan {
+
+    /// <summary>
+    /// Posts form-encoded requests to the gateway and parses the "key=value&amp;..." reply.
+    /// Configuration is applied first, then constructor arguments override it.
+    /// </summary>
+    public class CoposClientBase {
+
+        private Uri _coposWebServiceUri;
+        /// <summary>
+        /// Defaults to an empty WebProxy, which has no address, so requests go direct unless
+        /// configured.
+        /// </summary>
+        private IWebProxy _proxySettings = new WebProxy();
+        /// <summary>
+        /// Sixty seconds unless configuration or a constructor overrides it.
+        /// </summary>
+        private int _timeoutSeconds = 60;
+
+        #region Constructors
+
+        public CoposClientBase() {
+            autoConfigure();
+        }
+        public CoposClientBase(string userName, string password) {
+            autoConfigure();
+            this.CoposUserName = userName;
+            this.CoposPassword = password;
+        }
+        public CoposClientBase(string uri, string userName, string password) {
+            autoConfigure();
+            this.CoposWebServiceUri = uri;
+            this.CoposUserName = userName;
+            this.CoposPassword = password;
+        }
+        public CoposClientBase(Uri uri, string userName, string password) {
+            autoConfigure();
+            this.CoposWebServiceUriFull = uri;
+            this.CoposUserName = userName;
+            this.CoposPassword = password;
+        }
+        public CoposClientBase(string uri, string userName, string password, int timeoutSeconds) {
+            autoConfigure();
+            this.CoposWebServiceUri = uri;
+            this.CoposUserName = userName;
+            this.CoposPassword = password;
+            this.TimeoutSeconds = timeoutSeconds;
+        }
+        public CoposClientBase(Uri uri, string userName, string password, int timeoutSeconds) {
+            autoConfigure();
+            this.CoposWebServiceUriFull = uri;
+            this.CoposUserName = userName;
+            this.CoposPassword = password;
+            this.TimeoutSeconds = timeoutSeconds;
+        }
+
+        #endregion
+
+        /// <summary>
+        /// The reply type is chosen from the request type; bank is tested first, so a type deriving
+        /// from both checks gets the bank reply.
+        /// </summary>
+        public CoposResponseMessageBase SendMessage(CoposRequestMessageBase message) {
+
+            // The request is sent before the type check, so an unknown message type still reaches
+            // the server before this throws.
+            Hashtable coposResult = queryCoposWebServer(message.ToNameValuePairs());
+
+            CoposResponseMessageBase returnValue;
+            if (message is CoposRequestMessageBank) {
+                returnValue = new CoposResponseMessageBank();
+            } else if (message is CoposRequestMessageCreditCard) {
+                returnValue = new CoposResponseMessageCreditCard();
+            } else {
+                throw new ArgumentException(string.Format(Resources.SR_CoposClientBase_SendMessage_TheTypeOfTheMessageToSendIsUnknown, message.GetType().FullName), "message");
+            }
+            returnValue.FromNameValuePairs(coposResult);
+
+            return returnValue;
+        }
+
+        #region Properties
+
+        public Uri CoposWebServiceUriFull { get { return _coposWebServiceUri; } set { _coposWebServiceUri = value; } }
+        /// <summary>
+        /// Setting null or a relative string throws from the Uri constructor.
+        /// </summary>
+        public string CoposWebServiceUri { get { if (_coposWebServiceUri == null) return null; return this._coposWebServiceUri.ToString(); } set { _coposWebServiceUri = new Uri(value); } }
+        public int TimeoutSeconds { get { return _timeoutSeconds; } set { _timeoutSeconds = value; } }
+        public string CoposUserName { get; set; }
+        public string CoposPassword { get; set; }
+        public IWebProxy ProxySettings { get { return _proxySettings; } set { _proxySettings = value; } }
+
+        #endregion
+
+        /// <summary>
+        /// Any failure while reading configuration is swallowed, leaving the defaults and whatever
+        /// was set before the failure.
+        /// </summary>
+        private void autoConfigure() {
+            try {
+                var config = CoposClientConfiguration.Current;
+                if (config != null) {
+                    if (config.CoposWebServiceUri != null) {
+                        CoposWebServiceUri = config.CoposWebServiceUri;
+                    }
+                    if (config.CoposUsername != null) {
+                        this.CoposUserName = config.CoposUsername;
+                    }
+                    if (config.CoposPassword != null) {
+                        this.CoposPassword = config.CoposPassword;
+                    }
+                    // Zero in configuration means "not set" and keeps the existing timeout.
+                    if (config.TimeoutSeconds != default(int)) {
+                        TimeoutSeconds = config.TimeoutSeconds;
+                    }
+                    // A proxy is built only when some proxy setting exists; otherwise the default
+                    // proxy object stays.
+                    if (config.ProxyCredentialsUsername != null || config.ProxyCredentialsPassword != null || config.ProxyCredentialsDomain != null || config.ProxyAddress != null) {
+                        var proxySettings = new WebProxy();
+                        if (config.ProxyCredentialsUsername != null || config.ProxyCredentialsPassword != null) {
+                            NetworkCredential networkCredentials = new NetworkCredential();
+                            if (config.ProxyCredentialsUsername != null) {
+                                networkCredentials.UserName = config.ProxyCredentialsUsername;
+                            }
+                            if (config.ProxyCredentialsPassword != null) {
+                                networkCredentials.Password = config.ProxyCredentialsPassword;
+                            }
+                            proxySettings.Credentials = networkCredentials;
+                        }
+                        if (config.ProxyAddress != null) {
+                            proxySettings.Address = new Uri(config.ProxyAddress);
+                        }
+                        this.ProxySettings = proxySettings;
+                    }
+                }
+            } catch (Exception) {
+            }
+        }
+
+        /// <summary>
+        /// Rejects an empty request up front because the gateway reply would otherwise be parsed as
+        /// an error.
+        /// </summary>
+        private Hashtable queryCoposWebServer(IDictionary parameters) {
+
+            if (parameters == null || parameters.Count <= 0) {
+                throw new ArgumentException(Resources.SR_CoposClientBase_queryCoposWebServer_TheParametersToPostAreNULLOrEmptyButMustBeProvided, "parameters");
+            }
+
+            // Write post to web server.
+            System.Net.ServicePointManager.Expect100Continue = false;
+            // Reads the string form of the URI, so a client without a configured URI fails here.
+            HttpWebRequest copos = (HttpWebRequest)WebRequest.Create(this.CoposWebServiceUri);
+            copos.UserAgent = "Example Copos library";
+            copos.Proxy = this.ProxySettings;
+            // Seconds to milliseconds; 60 becomes 60000.
+            copos.Timeout = this.TimeoutSeconds * 1000;
+            copos.Method = "POST";
+            copos.ContentType = "application/x-www-form-urlencoded";
+            // Disables the 100-continue handshake on this endpoint as well as globally, so the
+            // body is sent without waiting for an interim reply.
+            copos.ServicePoint.Expect100Continue = false;
+            NetworkCredential coposCredentials = new NetworkCredential(this.CoposUserName, this.CoposPassword);
+            copos.Credentials = coposCredentials;
+
+            byte[] content = getPostContentBytes(parameters);
+            copos.ContentLength = content.Length;
+            Stream postaStream = copos.GetRequestStream();
+            postaStream.Write(content, 0, content.Length);
+            postaStream.Close();
+
+            // Read response from web server.
+            using (HttpWebResponse coposResponse = (HttpWebResponse)copos.GetResponse()) {
+                // Non-OK statuses that GetResponse did not already turn into a WebException are
+                // reported as CoposException.
+                if (coposResponse.StatusCode != HttpStatusCode.OK) {
+                    throw new CoposException(string.Format(Resources.SR_CoposClientBase_queryCoposWebServer_ErroneousResponseFromCOPOSWebServer, coposResponse.StatusCode, coposResponse.StatusDescription));
+                }
+                Stream responseStream = coposResponse.GetResponseStream();
+                System.Text.Encoding encoding;
+                // Without a declared encoding the body is read as ASCII.
+                if (coposResponse.ContentEncoding != null && coposResponse.ContentEncoding.Trim().Length > 0) {
+                    encoding = System.Text.Encoding.GetEncoding(coposResponse.ContentEncoding);
+                } else {
+                    encoding = System.Text.Encoding.ASCII;
+                }
+                string coposResult;
+                using (StreamReader responseReader = new StreamReader(responseStream, encoding)) {
+                    coposResult = responseReader.ReadToEnd();
+                }
+                responseStream.Close();
+                coposResponse.Close();
+
+                // There are no xml results.
+                Hashtable returnValue = new Hashtable();
+                // The reply is a form-style string; values are not URL-decoded here, so decoding
+                // is left to each field.
+                string[] keyvalues = coposResult.Split('&');
+                foreach (string keyvalue in keyvalues) {
+                    string[] keyvaluepair = keyvalue.Split('=');
+                    // A pair without '=' or with a second '=' in its value is rejected as invalid
+                    // content.
+                    if (keyvaluepair.Length != 2) {
+                        throw new CoposException(Resources.SR_CoposClientBase_queryCoposWebServer_ResponseFromTheCOPOSWebServerContainsInvalidContent);
+                    }
+                    // A repeated key keeps its last value.
+                    returnValue[keyvaluepair[0]] = keyvaluepair[1];
+                }
+                // An empty body never reaches this point, because splitting it yields one piece
+                // with no '=', which already throws above.
+                if (returnValue.Count <= 0) {
+                    throw new CoposException(Resources.SR_CoposClientBase_queryCoposWebServer_ResponseFromTheCOPOSWebServerContainsNoContent);
+                }
+                return returnValue;
+            }
+        }
+
+        /// <summary>
+        /// Null, null-valued and blank parameters are left out entirely, so optional fields
+        /// disappear from the post.
+        /// </summary>
+        private static byte[] getPostContentBytes(IDictionary parameters) {
+            string content = string.Empty;
+            foreach (string key in parameters.Keys) {
+                if (key != null && parameters[key] != null && parameters[key].ToString().Trim().Length > 0) {
+                    // Keys must already be URL-safe because they are written unencoded.
+                    if (HttpUtility.UrlEncode(key) != key) {
+                        throw new ArgumentException(string.Format(Resources.SR_CoposClientBase_queryCoposWebServer_TheParameterNameContainsIllegalCharacters, key));
+                    }
+                    if (content.Length > 0) {
+                        content += "&";
+                    }
+                    content += string.Format("{0}={1}", key, HttpUtility.UrlEncode(parameters[key].ToString()));
+                }
+            }
+            // ASCII is enough because every value has been URL-encoded.
+            return System.Text.Encoding.ASCII.GetBytes(content);
+        }
+    }
+}
