@@ -70,10 +70,6 @@ namespace CalbeVan {
         /// </summary>
         public CoposResponseMessageBase SendMessage(CoposRequestMessageBase message) {
 
-            // The request is sent before the type check, so an unknown message type still reaches
-            // the server before this throws.
-            Hashtable coposResult = queryCoposWebServer(message.ToNameValuePairs());
-
             CoposResponseMessageBase returnValue;
             if (message is CoposRequestMessageBank) {
                 returnValue = new CoposResponseMessageBank();
@@ -82,6 +78,8 @@ namespace CalbeVan {
             } else {
                 throw new ArgumentException(string.Format(Resources.SR_CoposClientBase_SendMessage_TheTypeOfTheMessageToSendIsUnknown, message.GetType().FullName), "message");
             }
+            // Only a message of a known type is posted.
+            Hashtable coposResult = queryCoposWebServer(message.ToNameValuePairs());
             returnValue.FromNameValuePairs(coposResult);
 
             return returnValue;
@@ -133,6 +131,9 @@ namespace CalbeVan {
                             }
                             if (config.ProxyCredentialsPassword != null) {
                                 networkCredentials.Password = config.ProxyCredentialsPassword;
+                            }
+                            if (config.ProxyCredentialsDomain != null) {
+                                networkCredentials.Domain = config.ProxyCredentialsDomain;
                             }
                             proxySettings.Credentials = networkCredentials;
                         }

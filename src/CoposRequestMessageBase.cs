@@ -61,16 +61,16 @@ namespace CalbeVan {
         }
 
         /// <summary>
-        /// Reading RawAmount checks the value already stored, not the new one, so an oversized
-        /// amount is only caught on the next check.
+        /// Reading RawAmount after the assignment checks the new amount; an oversized one throws
+        /// here, and again on validation if it is not replaced.
         /// </summary>
         public decimal Amount {
             get {
                 return InternalAmount;
             }
             set {
-                string rawAmount = this.RawAmount; // Check input.
                 InternalAmount = value;
+                string rawAmount = this.RawAmount; // Check input.
             }
         }
 
@@ -154,8 +154,6 @@ namespace CalbeVan {
             // Just fetch the values.
             this.OrderID = this.OrderID;
             this.CurrencyCode = this.CurrencyCode;
-            // This runs the amount check on the current value, because the setter reads RawAmount
-            // before assigning.
             this.Amount = this.Amount;
             this.Command = this.Command;
             this.TransactionNumber = this.TransactionNumber;
@@ -179,9 +177,8 @@ namespace CalbeVan {
 
         private string RawAmount {
             get {
-                // The cast truncates toward zero, so 12.345 becomes 1234. Amounts past the int
-                // range throw OverflowException before the 12-digit check.
-                int rawAmount = (int)(this.InternalAmount * 100);
+                // The cast truncates toward zero, so 12.345 becomes 1234.
+                long rawAmount = (long)(this.InternalAmount * 100);
                 string rawAmountAsString = rawAmount.ToString(CultureInfo.InvariantCulture);
                 // The limit counts the minus sign of a negative amount as a digit.
                 if (rawAmountAsString.Length > 12) {
