@@ -66,30 +66,19 @@ namespace CalbeVan.Tests {
         [Fact]
         public void SendMessageWithAnotherCommandGivesAReplyOfTheRequestsType() {
             using (StandIn standIn = new StandIn()) {
-                CoposRequestMessageCreditCard capture = new CoposRequestMessageCreditCard();
-                capture.OrderID = "order-5";
-                capture.CreditCardNumber = "4111111111111111";
-                capture.CreditCardSecurityNumber = "123";
-                capture.CreditCardExpirationDate = Expiry;
-                capture.CurrencyCode = Iso4277CurrencyCodeEnum.EUR;
-                capture.Amount = 12.34m;
+                CoposRequestMessageCreditCard capture = RequestValidationTests.CardRequest();
                 capture.Command = CoposRequestMessageBase.CommandEnum.Capture;
                 capture.TransactionNumber = "TX.42";
                 CoposResponseMessageCreditCard card = Assert.IsType<CoposResponseMessageCreditCard>(standIn.Client().SendMessage(capture));
                 Assert.Equal("capture", card.TransactionType);
                 Assert.Equal("TX.42", card.TransactionNumber);
 
-                CoposRequestMessageBank refund = new CoposRequestMessageBank();
-                refund.OrderID = "order-6";
-                refund.BankCode = "37040044";
-                refund.BankAccountCode = "532013000";
-                refund.BankAccountOwnerName = "Erika Mustermann";
-                refund.Amount = 3m;
+                CoposRequestMessageBank refund = RequestValidationTests.BankRequest();
                 refund.Command = CoposRequestMessageBase.CommandEnum.Refund;
                 refund.TransactionNumber = "TX.43";
                 CoposResponseMessageBank bank = Assert.IsType<CoposResponseMessageBank>(standIn.Client().SendMessage(refund));
                 Assert.Equal("refund", bank.TransactionType);
-                Assert.Equal("532013000", bank.BankAccountNumber);
+                Assert.Equal("0532013000", bank.BankAccountNumber);
                 Assert.Equal(100, bank.CoposResultCode.ResultCode);
             }
         }

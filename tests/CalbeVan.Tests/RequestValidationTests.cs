@@ -1,12 +1,11 @@
 using System;
-using System.Collections;
 using Xunit;
 
 namespace CalbeVan.Tests {
 
     public class RequestValidationTests {
 
-        private static CoposRequestMessageCreditCard CardRequest() {
+        internal static CoposRequestMessageCreditCard CardRequest() {
             CoposRequestMessageCreditCard req = new CoposRequestMessageCreditCard();
             req.OrderID = "order-1";
             req.CreditCardNumber = "4111111111111111";
@@ -18,7 +17,7 @@ namespace CalbeVan.Tests {
             return req;
         }
 
-        private static CoposRequestMessageBank BankRequest() {
+        internal static CoposRequestMessageBank BankRequest() {
             CoposRequestMessageBank req = new CoposRequestMessageBank();
             req.OrderID = "order-2";
             req.BankCode = "37040044";
