@@ -81,17 +81,18 @@ namespace CalbeVan
 
 		/// <summary>
 		/// Equality by numeric code only, so a code built from an unknown number still matches the
-		/// predefined instance with the same number; a null operand on either side throws
-		/// NullReferenceException instead of comparing.
+		/// predefined instance with the same number; null equals only null.
 		/// </summary>
 		public static bool operator ==(ResultCodeBase a, ResultCodeBase b)
 		{
+			if ((object)a == null || (object)b == null)
+				return (object)a == (object)b;
 			return a.InternalResultCode == b.InternalResultCode;
 		}
 		
 		public static bool operator !=(ResultCodeBase a, ResultCodeBase b)
 		{
-			return a.InternalResultCode != b.InternalResultCode;
+			return !(a == b);
 		}
 		
 		/// <summary>

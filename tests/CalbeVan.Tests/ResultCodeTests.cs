@@ -13,6 +13,12 @@ namespace CalbeVan.Tests {
             CreditCardProcessorResultCode processor = Assert.IsType<CreditCardProcessorResultCode>(CreditCardProcessorResultCode.FromResultCode(5));
             Assert.Equal("The authoriziation was denied.", processor.ResultMessage);
             Assert.Equal(ResultCodeBase.AnnotationTypeEnum.ForEndUserDisplay, processor.Annotations);
+
+            // A null operand compares instead of throwing.
+            ResultCodeBase none = null;
+            Assert.True(none == null);
+            Assert.True(copos != null);
+            Assert.False(none == copos);
         }
 
         [Fact]
