@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Net;
 using System.Web;
@@ -100,8 +101,8 @@ namespace CalbeVan {
         #endregion
 
         /// <summary>
-        /// Any failure while reading configuration is swallowed, leaving the defaults and whatever
-        /// was set before the failure.
+        /// Any failure while reading configuration, such as a malformed URI or proxy address,
+        /// leaves as a ConfigurationErrorsException.
         /// </summary>
         private void autoConfigure() {
             try {
@@ -143,7 +144,8 @@ namespace CalbeVan {
                         this.ProxySettings = proxySettings;
                     }
                 }
-            } catch (Exception) {
+            } catch (Exception e) {
+                throw new ConfigurationErrorsException(e.Message, e);
             }
         }
 
@@ -175,9 +177,9 @@ namespace CalbeVan {
 
             byte[] content = getPostContentBytes(parameters);
             copos.ContentLength = content.Length;
-            Stream postaStream = copos.GetRequestStream();
-            postaStream.Write(content, 0, content.Length);
-            postaStream.Close();
+            using (Stream postaStream = copos.GetRequestStream()) {
+                postaStream.Write(content, 0, content.Length);
+            }
 
             // Read response from web server.
             using (HttpWebResponse coposResponse = (HttpWebResponse)copos.GetResponse()) {
@@ -188,9 +190,10 @@ namespace CalbeVan {
                 }
                 Stream responseStream = coposResponse.GetResponseStream();
                 System.Text.Encoding encoding;
-                // Without a declared encoding the body is read as ASCII.
-                if (coposResponse.ContentEncoding != null && coposResponse.ContentEncoding.Trim().Length > 0) {
-                    encoding = System.Text.Encoding.GetEncoding(coposResponse.ContentEncoding);
+                // The declared charset decodes the body (text types default to ISO-8859-1); without
+                // one it is read as ASCII.
+                if (coposResponse.CharacterSet != null && coposResponse.CharacterSet.Trim().Length > 0) {
+                    encoding = System.Text.Encoding.GetEncoding(coposResponse.CharacterSet);
                 } else {
                     encoding = System.Text.Encoding.ASCII;
                 }

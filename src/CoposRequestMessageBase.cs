@@ -23,8 +23,8 @@ namespace CalbeVan {
             get {
                 return InternalOrderID;
             }
-            // Null throws NullReferenceException from Trim. The stored value is the trimmed one,
-            // and the length limit applies after trimming.
+            // Null, as on validating a request whose order ID was never set, throws. The stored
+            // value is the trimmed one, and the length limit applies after trimming.
             set {
                 // Special check on order ID since the Copos system can be rather special:
                 //
@@ -35,6 +35,9 @@ namespace CalbeVan {
                 // is 27 (27 UTF-* 2 byte long) characters. This is limit imposed by the external
                 // dependency.'
 
+                if (value == null) {
+                    throw new ArgumentException("The order ID must be set.", "OrderID");
+                }
                 string trimmedOrderID = value.Trim(); // We don't want whitespace. And certainly not in the ends.
                 
                 // Only letters, digits, '.', '_' and '-' are accepted, which is stricter than the
