@@ -52,9 +52,9 @@ namespace CalbeVan
 			req.Amount = amount;
 			req.CurrencyCode = currencyCode;
 			req.Command = CoposRequestMessageBase.CommandEnum.Authorization;
-			// SendMessage's return is cast through object to the card response type; a response of
-			// another type throws InvalidCastException here rather than a payment error.
-			CoposResponseMessageCreditCard res = (CoposResponseMessageCreditCard)(object)this.SendMessage(req);
+			// SendMessage's return is cast to the card response type; a response of another type
+			// throws InvalidCastException here rather than a payment error.
+			CoposResponseMessageCreditCard res = (CoposResponseMessageCreditCard)this.SendMessage(req);
 			// Any code other than 0 is treated as a refusal, including retryable ones such as 8001
 			// or 9903, so callers must read the exception's response to decide on a retry.
 			if (res.CoposResultCode != CoposResultCode.TransactionFinishedSuccessfully)
@@ -76,9 +76,9 @@ namespace CalbeVan
 			req.Amount = amount;
 			req.CurrencyCode = Iso4277CurrencyCodeEnum.EUR;
 			req.Command = CoposRequestMessageBase.CommandEnum.Authorization;
-			// Same cast through object as the card path; a mismatched response type fails with
+			// Same cast as the card path; a mismatched response type fails with
 			// InvalidCastException.
-			CoposResponseMessageBank res = (CoposResponseMessageBank)(object)this.SendMessage(req);
+			CoposResponseMessageBank res = (CoposResponseMessageBank)this.SendMessage(req);
 			// Comparison goes through the overloaded operator on result codes, so only the numeric
 			// code matters, not the message or annotations.
 			if (res.CoposResultCode != CoposResultCode.TransactionFinishedSuccessfully)
