@@ -162,27 +162,27 @@ namespace CalbeVan {
             // Write post to web server.
             System.Net.ServicePointManager.Expect100Continue = false;
             // Reads the string form of the URI, so a client without a configured URI fails here.
-            HttpWebRequest copos = (HttpWebRequest)WebRequest.Create(this.CoposWebServiceUri);
-            copos.UserAgent = "Example Copos library";
-            copos.Proxy = this.ProxySettings;
+            HttpWebRequest coposRequest = (HttpWebRequest)WebRequest.Create(this.CoposWebServiceUri);
+            coposRequest.UserAgent = "Example Copos library";
+            coposRequest.Proxy = this.ProxySettings;
             // Seconds to milliseconds; 60 becomes 60000.
-            copos.Timeout = this.TimeoutSeconds * 1000;
-            copos.Method = "POST";
-            copos.ContentType = "application/x-www-form-urlencoded";
+            coposRequest.Timeout = this.TimeoutSeconds * 1000;
+            coposRequest.Method = "POST";
+            coposRequest.ContentType = "application/x-www-form-urlencoded";
             // Disables the 100-continue handshake on this endpoint as well as globally, so the
             // body is sent without waiting for an interim reply.
-            copos.ServicePoint.Expect100Continue = false;
+            coposRequest.ServicePoint.Expect100Continue = false;
             NetworkCredential coposCredentials = new NetworkCredential(this.CoposUserName, this.CoposPassword);
-            copos.Credentials = coposCredentials;
+            coposRequest.Credentials = coposCredentials;
 
             byte[] content = getPostContentBytes(parameters);
-            copos.ContentLength = content.Length;
-            using (Stream postaStream = copos.GetRequestStream()) {
-                postaStream.Write(content, 0, content.Length);
+            coposRequest.ContentLength = content.Length;
+            using (Stream requestStream = coposRequest.GetRequestStream()) {
+                requestStream.Write(content, 0, content.Length);
             }
 
             // Read response from web server.
-            using (HttpWebResponse coposResponse = (HttpWebResponse)copos.GetResponse()) {
+            using (HttpWebResponse coposResponse = (HttpWebResponse)coposRequest.GetResponse()) {
                 // Non-OK statuses that GetResponse did not already turn into a WebException are
                 // reported as CoposException.
                 if (coposResponse.StatusCode != HttpStatusCode.OK) {

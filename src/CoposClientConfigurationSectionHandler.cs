@@ -15,9 +15,9 @@ namespace CalbeVan
 		{
 			// A new instance is built on every call, and the parent section is ignored, so nested
 			// configuration files do not inherit settings.
-			CoposClientConfiguration div = new CoposClientConfiguration();
-			div.LoadFromXml(section);
-			return div;
+			CoposClientConfiguration configuration = new CoposClientConfiguration();
+			configuration.LoadFromXml(section);
+			return configuration;
 		}
 	}
 }

@@ -70,9 +70,9 @@ namespace CalbeVan
 				}
 
 				// 半角数値のみかどうかチェック
-				Match myMatch = Regex.Match(newValue, @"[^0-9]");
+				Match nonNumericMatch = Regex.Match(newValue, @"[^0-9]");
 
-				if (myMatch != null && myMatch.Success)
+				if (nonNumericMatch != null && nonNumericMatch.Success)
 				{
 					throw new ArgumentException(string.Format("The bank code '{0}' must be 8 characters and can only contain numbers.", value), "BankCode");
 				}
@@ -108,9 +108,9 @@ namespace CalbeVan
 				}
 
 				// 半角数値のみかどうかチェック
-				Match myMatch = Regex.Match(newValue, @"[^0-9]");
+				Match nonNumericMatch = Regex.Match(newValue, @"[^0-9]");
 
-				if (myMatch != null && myMatch.Success)
+				if (nonNumericMatch != null && nonNumericMatch.Success)
 				{
 					throw new ArgumentException(string.Format("The bank account code '{0}' must be 10 characters or less and can only contain numbers.", value), "BankAccountCode");
 				}
@@ -151,9 +151,9 @@ namespace CalbeVan
 				newValue = newValue.Replace("ß", "ss");
 
 				// 使用可能な文字のみかどうかチェック
-				Match myMatch = Regex.Match(newValue, @"[^a-zäöüßA-ZÄÖÜ0-9\., _\+\-]");
+				Match invalidCharactersMatch = Regex.Match(newValue, @"[^a-zäöüßA-ZÄÖÜ0-9\., _\+\-]");
 
-				if (myMatch != null && myMatch.Success)
+				if (invalidCharactersMatch != null && invalidCharactersMatch.Success)
 				{
 					throw new ArgumentException(string.Format("The bank account owner name '{0}' contains invalid characters. Only the following characters are allowed: \"a-zäöüßA-ZÄÖÜ0-9., _+-\".", newValue), "BankAccountOwnerName");
 				}
