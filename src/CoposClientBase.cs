@@ -172,8 +172,7 @@ namespace CalbeVan {
             // Disables the 100-continue handshake on this endpoint as well as globally, so the
             // body is sent without waiting for an interim reply.
             coposRequest.ServicePoint.Expect100Continue = false;
-            NetworkCredential coposCredentials = new NetworkCredential(this.CoposUserName, this.CoposPassword);
-            coposRequest.Credentials = coposCredentials;
+            coposRequest.Credentials = new NetworkCredential(this.CoposUserName, this.CoposPassword);
 
             byte[] content = getPostContentBytes(parameters);
             coposRequest.ContentLength = content.Length;

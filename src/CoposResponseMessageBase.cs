@@ -113,8 +113,7 @@ namespace CalbeVan {
                 }
                 Array values = Enum.GetValues(typeof(Iso4277CurrencyCodeEnum));
                 foreach (Iso4277CurrencyCodeEnum code in values) {
-                    string codes = code.ToString();
-                    if (value.ToUpper() == codes.ToUpper()) {
+                    if (value.ToUpper() == code.ToString().ToUpper()) {
                         InternalCurrencyCode = code;
                         return;
                     }

@@ -194,8 +194,7 @@ namespace CalbeVan
 				return new CoposResultCode(resultcode);
 			// When several fields share a code, the first returned by FindMembers wins; reflection
 			// does not promise declaration order, so each number should appear only once.
-			ResultCodeBase code = typeof(CoposResultCode).InvokeMember(members[0].Name, BindingFlags.GetField, null, null, new object[]{}) as ResultCodeBase;
-			return code;
+			return typeof(CoposResultCode).InvokeMember(members[0].Name, BindingFlags.GetField, null, null, new object[]{}) as ResultCodeBase;
 		}
 
 		/// <summary></summary>

@@ -103,8 +103,7 @@ namespace CalbeVan
 			if (members.Length <= 0)
 				return new CreditCardProcessorResultCode(resultcode);
 			// If two fields ever share a number, whichever FindMembers lists first is returned.
-			ResultCodeBase code = typeof(CreditCardProcessorResultCode).InvokeMember(members[0].Name, BindingFlags.GetField, null, null, new object[]{}) as ResultCodeBase;
-			return code;
+			return typeof(CreditCardProcessorResultCode).InvokeMember(members[0].Name, BindingFlags.GetField, null, null, new object[]{}) as ResultCodeBase;
 		}
 
 		/// <summary></summary>
